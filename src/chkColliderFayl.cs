@@ -1,0 +1,48 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class chkColliderFayl : MonoBehaviour
+{
+
+    public AudioClip audioSuccess, audioWarning;
+
+    /// <summary>
+    /// A "fayl" object earns a star and hides after one second. An "ism" or "harf" object costs one
+    /// health and hides after eight.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D collider)
+    {
+        if(collider.tag == "fayl")
+        {
+            GameManager.Instance.playAudio(audioSuccess);
+           
+            StartCoroutine(WaitInsert(collider.gameObject));
+            // With its collider off, the same object cannot score or cost health again while it
+            // waits to hide.
+            collider.gameObject.GetComponent<BoxCollider2D>().enabled = false;
+            GameManager.Instance.starsCount += 1;
+        }
+
+        if(collider.tag == "ism" || collider.tag == "harf")
+        {
+            GameManager.Instance.playAudio(audioWarning);
+            GameManager.Instance.chkHealth = true;
+            GameManager.Instance.healthCount -= 1;
+            collider.gameObject.GetComponent<BoxCollider2D>().enabled = false;
+            StartCoroutine(WaitDestroy(collider.gameObject));
+        }
+    }
+
+    IEnumerator WaitDestroy(GameObject collider)
+    {
+        yield return new WaitForSeconds(8f);
+        collider.gameObject.SetActive(false);
+    }
+
+    IEnumerator WaitInsert(GameObject collider)
+    {
+        yield return new WaitForSeconds(1f);
+        collider.gameObject.SetActive(false);
+    }
+}

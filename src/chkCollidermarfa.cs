@@ -1,0 +1,60 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+  
+
+public class chkCollidermarfa : MonoBehaviour
+{
+    public AudioClip audioSuccess, audioWarning;
+
+    
+    /// <summary>
+    /// A "marfa" object earns a star and a "nakra" object costs one health. Both drop under gravity
+    /// and are destroyed after one second.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D collider)
+    {
+        
+        if (collider.tag == "marfa")
+        {
+            GameManager.Instance.playAudio(audioSuccess);
+            collider.gameObject.GetComponent<Rigidbody2D>().gravityScale = 1;
+            collider.gameObject.GetComponent<BoxCollider2D>().enabled = false;
+            GameManager.Instance.starsCount += 1;
+            StartCoroutine(WaitInsert(collider.gameObject));
+        }
+        if (collider.tag == "nakra")
+        {
+            GameManager.Instance.playAudio(audioWarning);
+            GameManager.Instance.chkHealth = true;
+            GameManager.Instance.healthCount -= 1;
+            collider.gameObject.GetComponent<Rigidbody2D>().gravityScale = 1;
+            collider.gameObject.GetComponent<BoxCollider2D>().enabled = false;
+            StartCoroutine(WaitDestroy(collider.gameObject));
+        }
+    }
+
+
+    IEnumerator WaitDestroy(GameObject collider)
+    {
+        yield return new WaitForSeconds(1f);
+        Destroy(collider.gameObject);
+        // Destroy takes effect at the end of the frame, so this object is still counted. At most
+        // one child left means the group is done and the next is shown.
+        if (ActivityTwoLevelManager.Instance.allWordsA2[ActivityTwoLevelManager.Instance.x].transform.childCount <= 1)
+        {
+            ActivityTwoLevelManager.Instance.DisableEnableA2();
+        }
+    }
+
+    IEnumerator WaitInsert(GameObject collider)
+    {
+        yield return new WaitForSeconds(1f);
+        Destroy(collider.gameObject);
+        if (ActivityTwoLevelManager.Instance.allWordsA2[ActivityTwoLevelManager.Instance.x].transform.childCount <= 1)
+        {
+            ActivityTwoLevelManager.Instance.DisableEnableA2();
+        }
+    }
+}

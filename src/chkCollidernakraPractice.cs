@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class chkCollidernakraPractice : MonoBehaviour
+{
+    
+
+    /// <summary>
+    /// Any other tag clears Drag.isBack, so that drop returns to its start on release.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D collider)
+    {
+        if (collider.tag == "nakra")
+        {
+            Drag.isBack = true;
+            
+        }
+        else
+        {
+            Drag.isBack = false;
+        }
+    }
+}
