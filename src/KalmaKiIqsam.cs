@@ -58,9 +58,11 @@ public class KalmaKiIqsam : MonoBehaviour
     public void PlayDefinationIsm()
     {
         disableButtons();
-        // Stops the other slide shows, since all three step the same index i.
+        // Stops the other slide shows and starts from the first slide, since all three step the
+        // same index i.
         CancelInvoke("InnerImageFayl");
         CancelInvoke("InnerImageHarf");
+        i = 0;
         bubble.SetActive(false);
         // Sets the counter to 1 rather than adding, so earlier counts are replaced.
         PlayerPrefs.SetInt("UnlockActivity1", 1);
@@ -77,6 +79,7 @@ public class KalmaKiIqsam : MonoBehaviour
         disableButtons();
         CancelInvoke("InnerImageIsm");
         CancelInvoke("InnerImageHarf");
+        i = 0;
         bubble.SetActive(false);
         PlayerPrefs.SetInt("UnlockActivity1", PlayerPrefs.GetInt("UnlockActivity1") + 1);
        
@@ -90,6 +93,7 @@ public class KalmaKiIqsam : MonoBehaviour
         disableButtons();
         CancelInvoke("InnerImageIsm");
         CancelInvoke("InnerImageFayl");
+        i = 0;
         bubble.SetActive(false);
         PlayerPrefs.SetInt("UnlockActivity1", PlayerPrefs.GetInt("UnlockActivity1") + 1);
      
