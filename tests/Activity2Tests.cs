@@ -115,7 +115,7 @@ public class Activity2Tests
     [Fact]
     public void EscapeLeavesForTheNounMenu()
     {
-        Host.Key(KeyCode.Escape, true);
+        Host.Hold(KeyCode.Escape);
         Host.Frame();
         Assert.Equal("Ism main", Application.loadedLevelName);
     }

@@ -50,7 +50,7 @@ static class Play
 
     public static void Escape<T>(T behaviour)
     {
-        Host.Key(KeyCode.Escape, true);
+        Host.Hold(KeyCode.Escape);
     }
 
     /// <summary>

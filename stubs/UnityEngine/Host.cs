@@ -99,16 +99,12 @@ namespace UnityEngine
             }
         }
 
-        public static void Key(KeyCode key, bool held)
+        /// <summary>
+        /// Holds the key down until the next Open.
+        /// </summary>
+        public static void Hold(KeyCode key)
         {
-            if (held)
-            {
-                Input.held.Add(key);
-            }
-            else
-            {
-                Input.held.Remove(key);
-            }
+            Input.held.Add(key);
         }
 
         /// <summary>
