@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
+using static SceneObjects;
 
 /// <summary>
 /// The "activity1" scene, wired from the real classes as the scene would wire them. Scenes and art
@@ -17,7 +17,7 @@ public class Activity1Scene
     public Activity1Scene()
     {
         Host.Open(6);
-        manager = new GameObject("GameManager").AddComponent<GameManager>();
+        manager = Add<GameManager>("GameManager");
         manager.stars = Images("star", 6, false);
         manager.health = Images("heart", 3, true);
         manager.allObjects = Enumerable.Range(0, 24).Select(Word).ToArray();
@@ -45,24 +45,6 @@ public class Activity1Scene
         word.AddComponent<BoxCollider2D>();
         word.AddComponent<Rigidbody2D>().gravityScale = index == 0 ? 0.1f : 0f;
         return word;
-    }
-
-    static Image[] Images(string name, int count, bool enabled)
-    {
-        return Enumerable.Range(0, count).Select(i =>
-        {
-            Image image = new GameObject(name + " " + i).AddComponent<Image>();
-            image.sprite = new Sprite();
-            image.enabled = enabled;
-            return image;
-        }).ToArray();
-    }
-
-    static GameObject Hidden(string name)
-    {
-        GameObject gameObject = new GameObject(name);
-        gameObject.SetActive(false);
-        return gameObject;
     }
 
     T Bin<T>(string kind) where T : MonoBehaviour

@@ -30,17 +30,12 @@ public static class Program
             string bin = args[next % args.Length];
             Host.Contact(word, scene.bins[bin]);
             Host.Frame();
-            Console.WriteLine($"{word.name,-7} {word.tag,-4} -> {bin,-4} bin: stars {Lit(manager.stars)}, healthCount {manager.healthCount}, hearts {Lit(manager.health)}");
+            Console.WriteLine($"{word.name,-7} {word.tag,-4} -> {bin,-4} bin: stars {SceneObjects.Lit(manager.stars)}, healthCount {manager.healthCount}, hearts {SceneObjects.Lit(manager.health)}");
             next++;
         }
         // Lets the last words hide, as they do one or eight seconds after their drop.
         Host.Run(8f);
         Console.WriteLine($"win screen shows: {manager.winScreen.activeSelf}; PlayerPrefs \"ism\": {PlayerPrefs.GetInt("ism")}");
         return 0;
-    }
-
-    static int Lit(UnityEngine.UI.Image[] images)
-    {
-        return images.Count(image => image.enabled);
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SceneObjects;
 
 public class Activity1Tests
 {
@@ -29,7 +30,7 @@ public class Activity1Tests
         {
             Assert.False(manager.winScreen.activeSelf);
             Drop(word, word);
-            Assert.Equal((word + 1) / 4, Play.Lit(manager.stars));
+            Assert.Equal((word + 1) / 4, Lit(manager.stars));
         }
         Assert.True(manager.winScreen.activeSelf);
         Assert.Equal(0f, Time.timeScale);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static SceneObjects;
 
 public class Activity2Tests
 {
@@ -17,17 +18,13 @@ public class Activity2Tests
     public Activity2Tests()
     {
         Play.Open(11);
-        manager = Play.Add<GameManager>("manager");
-        manager.stars = Play.Images("star", 6);
-        foreach (UnityEngine.UI.Image star in manager.stars)
-        {
-            star.enabled = false;
-        }
-        manager.health = Play.Images("heart", 3);
-        manager.pauseScreen = Play.Hidden("pause screen");
-        manager.winScreen = Play.Hidden("win screen");
-        manager.starOnSuccess = Play.Hidden("star on success");
-        levels = Play.Add<ActivityTwoLevelManager>("levels");
+        manager = Add<GameManager>("manager");
+        manager.stars = Images("star", 6, false);
+        manager.health = Images("heart", 3, true);
+        manager.pauseScreen = Hidden("pause screen");
+        manager.winScreen = Hidden("win screen");
+        manager.starOnSuccess = Hidden("star on success");
+        levels = Add<ActivityTwoLevelManager>("levels");
         levels.allObjectsA2 = new GameObject[16];
         levels.allWordsA2 = new GameObject[16];
         for (int group = 0; group < 16; group++)
@@ -46,9 +43,9 @@ public class Activity2Tests
                 return word;
             }).ToList();
         }
-        nakraBin = Play.Add<chkColliderNakra>("nakra bin").gameObject;
+        nakraBin = Add<chkColliderNakra>("nakra bin").gameObject;
         nakraBin.AddComponent<BoxCollider2D>();
-        marfaBin = Play.Add<chkCollidermarfa>("marfa bin").gameObject;
+        marfaBin = Add<chkCollidermarfa>("marfa bin").gameObject;
         marfaBin.AddComponent<BoxCollider2D>();
         Host.Frame();
     }
@@ -79,7 +76,7 @@ public class Activity2Tests
             }
             Assert.False(levels.allObjectsA2[group].activeSelf);
         }
-        Assert.Equal(5, Play.Lit(manager.stars));
+        Assert.Equal(5, Lit(manager.stars));
         Assert.Equal(2, manager.healthCount);
         Assert.Equal(new[] { true, false, false }, manager.health.Select(heart => heart.enabled));
         Assert.False(manager.winScreen.activeSelf);
@@ -93,7 +90,7 @@ public class Activity2Tests
         {
             Assert.False(manager.winScreen.activeSelf);
             Drop(word, true);
-            Assert.Equal(++dropped / 4, Play.Lit(manager.stars));
+            Assert.Equal(++dropped / 4, Lit(manager.stars));
             Host.Run(1.1f);
         }
         Assert.True(manager.winScreen.activeSelf);
@@ -108,7 +105,7 @@ public class Activity2Tests
             Drop(word, false);
             Host.Run(1.1f);
         }
-        Assert.Equal(0, Play.Lit(manager.health));
+        Assert.Equal(0, Lit(manager.health));
         Assert.True(manager.winScreen.activeSelf);
     }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static SceneObjects;
 
 public class LessonTests
 {
@@ -36,16 +37,16 @@ public class LessonTests
 
     static KalmaKiIqsam WordKindsLesson()
     {
-        KalmaKiIqsam lesson = Play.Add<KalmaKiIqsam>("lesson");
+        KalmaKiIqsam lesson = Add<KalmaKiIqsam>("lesson");
         lesson.AudioIsm = new AudioClip();
         lesson.AudioFayl = new AudioClip();
         lesson.AudioHarf = new AudioClip();
-        lesson.BubbleInner = Play.Add<Image>("bubble inner");
-        lesson.next = Play.Hidden("next");
-        lesson.bubble = Play.Hidden("bubble");
-        lesson.ImagesIsm = Play.Images("ism slide", 7);
-        lesson.ImagesFayl = Play.Images("fayl slide", 4);
-        lesson.ImagesHarf = Play.Images("harf slide", 10);
+        lesson.BubbleInner = Add<Image>("bubble inner");
+        lesson.next = Hidden("next");
+        lesson.bubble = Hidden("bubble");
+        lesson.ImagesIsm = Images("ism slide", 7, true);
+        lesson.ImagesFayl = Images("fayl slide", 4, true);
+        lesson.ImagesHarf = Images("harf slide", 10, true);
         lesson.btnIsm = Button("ism");
         lesson.btnFayl = Button("fayl");
         lesson.btnHarf = Button("harf");
@@ -54,7 +55,7 @@ public class LessonTests
 
     static Button Button(string name)
     {
-        Button button = Play.Add<Button>(name);
+        Button button = Add<Button>(name);
         button.gameObject.AddComponent<Animator>().enabled = false;
         return button;
     }
@@ -134,8 +135,8 @@ public class LessonTests
 
     static KalmaKiIqsamPractice WordKindsPractice()
     {
-        KalmaKiIqsamPractice practice = Play.Add<KalmaKiIqsamPractice>("practice");
-        practice.btnNext = Play.Hidden("next");
+        KalmaKiIqsamPractice practice = Add<KalmaKiIqsamPractice>("practice");
+        practice.btnNext = Hidden("next");
         return practice;
     }
 
@@ -157,11 +158,11 @@ public class LessonTests
 
     static nakra NakraLesson()
     {
-        nakra lesson = Play.Add<nakra>("lesson");
-        lesson.innerPic = Play.Images("picture", 9);
-        lesson.innerName = Play.Images("name", 9);
-        lesson.PicBox = Play.Add<Image>("picture box");
-        lesson.NameBox = Play.Add<Image>("name box");
+        nakra lesson = Add<nakra>("lesson");
+        lesson.innerPic = Images("picture", 9, true);
+        lesson.innerName = Images("name", 9, true);
+        lesson.PicBox = Add<Image>("picture box");
+        lesson.NameBox = Add<Image>("name box");
         return lesson;
     }
 
@@ -180,7 +181,7 @@ public class LessonTests
 
     static marfa MarfaLesson()
     {
-        marfa lesson = Play.Add<marfa>("bee");
+        marfa lesson = Add<marfa>("bee");
         lesson.transform.position = new Vector3(600f, 0f, 0f);
         lesson.allObjects = new GameObject("words");
         return lesson;

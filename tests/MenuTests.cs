@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static SceneObjects;
 
 public class MenuTests
 {
@@ -8,19 +9,19 @@ public class MenuTests
     public void SplashLoadsTheNextSceneAfterEightSeconds()
     {
         Play.Open(1);
-        Play.Add<BeeFlying>("bee");
+        Add<BeeFlying>("bee");
         Host.Run(7.9f);
         Assert.Equal("bee flying", Application.loadedLevelName);
         Host.Run(0.2f);
         Assert.Equal("main menu", Application.loadedLevelName);
-        Play.AssertLoads(1, () => Play.Add<BeeFlying>("bee"), (Play.Escape, "Title screen"));
+        Play.AssertLoads(1, () => Add<BeeFlying>("bee"), (Play.Escape, "Title screen"));
     }
 
     static mainMenu MainMenu()
     {
-        mainMenu menu = Play.Add<mainMenu>("main menu");
+        mainMenu menu = Add<mainMenu>("main menu");
         menu.HiveLock = new[] { new GameObject("hive lock") };
-        menu.btnIsm = Play.Add<Button>("ism");
+        menu.btnIsm = Add<Button>("ism");
         return menu;
     }
 
@@ -51,7 +52,7 @@ public class MenuTests
     [Fact]
     public void NounMenuRemembersEachLessonItOpens()
     {
-        Play.AssertLoads(7, () => Play.Add<IsmMain>("menu"),
+        Play.AssertLoads(7, () => Add<IsmMain>("menu"),
             (m => { m.Nakra(); Assert.Equal(1, PlayerPrefs.GetInt("nakra")); }, "nakra"),
             (m => { m.Marfa(); Assert.Equal(1, PlayerPrefs.GetInt("marfa")); }, "marfa"),
             (m => m.repeat(), "Ism main"),

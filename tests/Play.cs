@@ -1,7 +1,5 @@
 using System;
-using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in keeps one scene, so tests run one at a time.
@@ -16,36 +14,6 @@ static class Play
     {
         PlayerPrefs.DeleteAll();
         Host.Open(buildIndex);
-    }
-
-    public static T Add<T>(string name) where T : Component
-    {
-        return new GameObject(name).AddComponent<T>();
-    }
-
-    public static GameObject Hidden(string name)
-    {
-        GameObject gameObject = new GameObject(name);
-        gameObject.SetActive(false);
-        return gameObject;
-    }
-
-    /// <summary>
-    /// Images each with a blank sprite of its own.
-    /// </summary>
-    public static Image[] Images(string name, int count)
-    {
-        return Enumerable.Range(0, count).Select(i =>
-        {
-            Image image = Add<Image>(name + " " + i);
-            image.sprite = new Sprite();
-            return image;
-        }).ToArray();
-    }
-
-    public static int Lit(Image[] images)
-    {
-        return images.Count(image => image.enabled);
     }
 
     public static void Escape<T>(T behaviour)

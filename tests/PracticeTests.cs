@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static SceneObjects;
 
 public class PracticeTests
 {
@@ -7,7 +8,7 @@ public class PracticeTests
 
     static GameObject Bin<T>(string name, float x) where T : MonoBehaviour
     {
-        T bin = Play.Add<T>(name);
+        T bin = Add<T>(name);
         bin.gameObject.AddComponent<BoxCollider2D>();
         bin.transform.position = new Vector3(x, 0f, 0f);
         return bin.gameObject;
@@ -65,7 +66,7 @@ public class PracticeTests
     {
         Play.Open(5);
         MainCamera();
-        GameManager manager = Play.Add<GameManager>("manager");
+        GameManager manager = Add<GameManager>("manager");
         GameObject[] bins =
         {
             Bin<chkColliderIsmPractice>("ism bin", 100f),
@@ -86,7 +87,7 @@ public class PracticeTests
     static chkCollidermarfaPractice MarfaBin()
     {
         chkCollidermarfaPractice bin = Bin<chkCollidermarfaPractice>("marfa bin", 100f).GetComponent<chkCollidermarfaPractice>();
-        bin.btnNext = Play.Hidden("next");
+        bin.btnNext = Hidden("next");
         return bin;
     }
 
