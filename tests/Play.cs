@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The host's part for the tests: scenes are opened afresh and wired as a scene would wire them.
+/// The host's part for the tests: scenes opened afresh, with no saved PlayerPrefs, and their buttons pressed.
 /// </summary>
 static class Play
 {
