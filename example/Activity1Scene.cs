@@ -49,9 +49,9 @@ public class Activity1Scene
 
     T Bin<T>(string kind) where T : MonoBehaviour
     {
-        GameObject bin = new GameObject(kind + " bin");
-        bin.AddComponent<BoxCollider2D>();
-        bins[kind] = bin;
-        return bin.AddComponent<T>();
+        T bin = Add<T>(kind + " bin");
+        bin.gameObject.AddComponent<BoxCollider2D>();
+        bins[kind] = bin.gameObject;
+        return bin;
     }
 }
