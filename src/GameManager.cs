@@ -68,6 +68,7 @@ public class GameManager : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.Escape))
         {
+            Time.timeScale = 1;
             Application.LoadLevel(Application.loadedLevel - 1);
         }
 
@@ -81,7 +82,7 @@ public class GameManager : MonoBehaviour
             success++;
             StartCoroutine(waitStar());
         }
-        if (success >= 6)
+        if (success >= 6 && !winScreen.activeSelf)
         {
             // Unlocks the first hive in mainMenu.
             PlayerPrefs.SetInt("ism", 1);
@@ -103,12 +104,12 @@ public class GameManager : MonoBehaviour
         }
 
         // The last object has gone inactive before six stars, after at least one mistake.
-        if (allObjects[allObjects.Length - 1].activeSelf == false && healthCount < 6 && success < 6)
+        if (allObjects[allObjects.Length - 1].activeSelf == false && healthCount < 6 && success < 6 && !winScreen.activeSelf)
         {
             playAudio(audioOHO);
             funwinScreen();
         }
-        if (healthCount <= 0)
+        if (healthCount <= 0 && !winScreen.activeSelf)
         {
             playAudio(audioOHO);
             starOnSuccess.SetActive(false);
@@ -121,6 +122,7 @@ public class GameManager : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.Escape))
         {
+            Time.timeScale = 1;
             Application.LoadLevel("Ism main");
         }
 
@@ -134,7 +136,7 @@ public class GameManager : MonoBehaviour
 
 
         }
-        if (success >= 6)
+        if (success >= 6 && !winScreen.activeSelf)
         {
             playAudio(audioShabash);
             funwinScreen();
@@ -153,14 +155,14 @@ public class GameManager : MonoBehaviour
 
         // Unity's == reports a destroyed object as null, so this also matches once the last word
         // group is destroyed.
-        if (ActivityTwoLevelManager.Instance.allWordsA2[15] == null && healthCount < 6 && success > 0)
+        if (ActivityTwoLevelManager.Instance.allWordsA2[15] == null && healthCount < 6 && success < 6 && !winScreen.activeSelf)
         {
 
             playAudio(audioOHO);
             funwinScreen();
 
         }
-        if (healthCount <= 0)
+        if (healthCount <= 0 && !winScreen.activeSelf)
         {
             playAudio(audioOHO);
             starOnSuccess.SetActive(false);

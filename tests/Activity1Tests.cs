@@ -35,6 +35,8 @@ public class Activity1Tests
         Assert.True(manager.winScreen.activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(1, PlayerPrefs.GetInt("ism"));
+        Host.Run(0.1f);
+        Assert.Single(Host.played, manager.audioShabash);
     }
 
     [Fact]
@@ -108,13 +110,12 @@ public class Activity1Tests
         {
             m.pause();
             press(m);
-            Assert.Equal(1f, Time.timeScale);
         };
         Play.AssertLoads(6, () => new Activity1Scene().manager,
             (paused(m => m.rePlay()), "activity1"),
             (paused(m => m.home()), "main menu"),
             (paused(m => m.back()), "Ism main"),
             (paused(m => m.backA1()), "kalmakiiqsam"),
-            (Play.Escape, "kalmakiiqsam(practice)"));
+            (paused(Play.Escape), "kalmakiiqsam(practice)"));
     }
 }

@@ -24,6 +24,8 @@ public class Activity2Tests
         manager.pauseScreen = Hidden("pause screen");
         manager.winScreen = Hidden("win screen");
         manager.starOnSuccess = Hidden("star on success");
+        manager.audioOHO = new AudioClip();
+        manager.audioShabash = new AudioClip();
         levels = Add<ActivityTwoLevelManager>("levels");
         levels.allObjectsA2 = new GameObject[16];
         levels.allWordsA2 = new GameObject[16];
@@ -95,6 +97,8 @@ public class Activity2Tests
         }
         Assert.True(manager.winScreen.activeSelf);
         Assert.Equal(0f, Time.timeScale);
+        Host.Run(0.1f);
+        Assert.Single(Host.played, manager.audioShabash);
     }
 
     [Fact]
@@ -110,10 +114,23 @@ public class Activity2Tests
     }
 
     [Fact]
-    public void EscapeLeavesForTheNounMenu()
+    public void LastWordGroupGoneEndsTheRoundOnlyAfterAMistake()
     {
+        Object.Destroy(levels.allWordsA2[15]);
+        Host.Frame();
+        Assert.False(manager.winScreen.activeSelf);
+        Drop(words[0][0], false);
+        Assert.True(manager.winScreen.activeSelf);
+        Assert.Single(Host.played, manager.audioOHO);
+    }
+
+    [Fact]
+    public void EscapeLeavesForTheNounMenuWithTimeRunning()
+    {
+        manager.pause();
         Host.Hold(KeyCode.Escape);
         Host.Frame();
         Assert.Equal("Ism main", Application.loadedLevelName);
+        Assert.Equal(1f, Time.timeScale);
     }
 }

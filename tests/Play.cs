@@ -23,7 +23,7 @@ static class Play
 
     /// <summary>
     /// For each button, opens the scene afresh, builds it, runs a frame, presses the button and
-    /// checks that the scene it names has replaced the old one.
+    /// checks that the scene it names has replaced the old one, with time running.
     /// </summary>
     public static void AssertLoads<T>(int buildIndex, Func<T> build, params (Action<T> press, string scene)[] buttons) where T : Component
     {
@@ -36,6 +36,7 @@ static class Play
             Host.Frame();
             Assert.Equal(scene, Application.loadedLevelName);
             Assert.True(behaviour == null);
+            Assert.Equal(1f, Time.timeScale);
         }
     }
 }

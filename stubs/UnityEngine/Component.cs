@@ -105,6 +105,7 @@ namespace UnityEngine
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
         {
+            Host.played.Add(clip);
         }
     }
 

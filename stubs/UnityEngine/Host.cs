@@ -27,6 +27,11 @@ namespace UnityEngine
         internal static readonly List<Timer> timers = new List<Timer>();
 
         /// <summary>
+        /// The clips that AudioSource.PlayClipAtPoint has played since the last Open.
+        /// </summary>
+        public static readonly List<AudioClip> played = new List<AudioClip>();
+
+        /// <summary>
         /// Scaled seconds since the process started.
         /// </summary>
         internal static double clock;
@@ -40,6 +45,7 @@ namespace UnityEngine
             Object.pendingDestroys.Clear();
             timers.Clear();
             Input.held.Clear();
+            played.Clear();
             Time.timeScale = 1f;
         }
 
