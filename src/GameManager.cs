@@ -199,7 +199,7 @@ public class GameManager : MonoBehaviour
         if (x < 24)
         {
 
-            allObjects[x].gameObject.GetComponent<Rigidbody2D>().gravityScale = 0.1f;
+            allObjects[x].GetComponent<Rigidbody2D>().gravityScale = 0.1f;
             x++;
         }
     }

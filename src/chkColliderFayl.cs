@@ -34,15 +34,15 @@ public class chkColliderFayl : MonoBehaviour
         }
     }
 
-    IEnumerator WaitDestroy(GameObject collider)
+    IEnumerator WaitDestroy(GameObject word)
     {
         yield return new WaitForSeconds(8f);
-        collider.gameObject.SetActive(false);
+        word.SetActive(false);
     }
 
-    IEnumerator WaitInsert(GameObject collider)
+    IEnumerator WaitInsert(GameObject word)
     {
         yield return new WaitForSeconds(1f);
-        collider.gameObject.SetActive(false);
+        word.SetActive(false);
     }
 }

@@ -39,16 +39,16 @@ public class chkColliderIsm : MonoBehaviour
         }
     }
 
-    IEnumerator WaitDestroy(GameObject collider)
+    IEnumerator WaitDestroy(GameObject word)
     {
         yield return new WaitForSeconds(8f);
-        collider.gameObject.SetActive(false);
+        word.SetActive(false);
     }
 
-    IEnumerator WaitInsert(GameObject collider)
+    IEnumerator WaitInsert(GameObject word)
     {
         yield return new WaitForSeconds(1f);
-        collider.gameObject.SetActive(false);
+        word.SetActive(false);
     }
 
     public void playAudio(AudioClip audioClip)

@@ -33,10 +33,10 @@ public class chkColliderNakra : MonoBehaviour
         }
     }
 
-    IEnumerator WaitDestroy(GameObject collider)
+    IEnumerator WaitDestroy(GameObject word)
     {
         yield return new WaitForSeconds(1f);
-        Destroy(collider.gameObject);
+        Destroy(word);
         // Destroy takes effect at the end of the frame, so this object is still counted. At most
         // one child left means the group moves on.
         if (ActivityTwoLevelManager.Instance.allWordsA2[ActivityTwoLevelManager.Instance.x].transform.childCount <= 1)
@@ -45,10 +45,10 @@ public class chkColliderNakra : MonoBehaviour
         }
     }
 
-    IEnumerator WaitInsert(GameObject collider)
+    IEnumerator WaitInsert(GameObject word)
     {
         yield return new WaitForSeconds(1f);
-        Destroy(collider.gameObject);
+        Destroy(word);
         if(ActivityTwoLevelManager.Instance.allWordsA2[ActivityTwoLevelManager.Instance.x].transform.childCount <= 1)
         {
             ActivityTwoLevelManager.Instance.DisableEnableA2();

@@ -36,10 +36,10 @@ public class chkCollidermarfa : MonoBehaviour
     }
 
 
-    IEnumerator WaitDestroy(GameObject collider)
+    IEnumerator WaitDestroy(GameObject word)
     {
         yield return new WaitForSeconds(1f);
-        Destroy(collider.gameObject);
+        Destroy(word);
         // Destroy takes effect at the end of the frame, so this object is still counted. At most
         // one child left means the group is done and the next is shown.
         if (ActivityTwoLevelManager.Instance.allWordsA2[ActivityTwoLevelManager.Instance.x].transform.childCount <= 1)
@@ -48,10 +48,10 @@ public class chkCollidermarfa : MonoBehaviour
         }
     }
 
-    IEnumerator WaitInsert(GameObject collider)
+    IEnumerator WaitInsert(GameObject word)
     {
         yield return new WaitForSeconds(1f);
-        Destroy(collider.gameObject);
+        Destroy(word);
         if (ActivityTwoLevelManager.Instance.allWordsA2[ActivityTwoLevelManager.Instance.x].transform.childCount <= 1)
         {
             ActivityTwoLevelManager.Instance.DisableEnableA2();

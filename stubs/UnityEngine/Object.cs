@@ -71,7 +71,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public string tag { get; set; }
         public bool activeSelf { get; private set; }
-        public GameObject gameObject => this;
 
         internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
