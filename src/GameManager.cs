@@ -78,7 +78,7 @@ public class GameManager : MonoBehaviour
         {
             starOnSuccess.SetActive(true);
             starsCount = 0;
-            stars[success].GetComponent<Image>().enabled = true;
+            stars[success].enabled = true;
             success++;
             StartCoroutine(waitStar());
         }
@@ -97,7 +97,7 @@ public class GameManager : MonoBehaviour
             // Six health points share three hearts. Counts 4, 2 and 0 hide hearts 2, 1 and 0.
             if (healthCount % 2 == 0)
             {
-                health[j].GetComponent<Image>().enabled = false;
+                health[j].enabled = false;
                 j--;
             }
 
@@ -130,7 +130,7 @@ public class GameManager : MonoBehaviour
         {
             starOnSuccess.SetActive(true);
             starsCount = 0;
-            stars[success].GetComponent<Image>().enabled = true;
+            stars[success].enabled = true;
             success++;
             StartCoroutine(waitStar());
 
@@ -147,7 +147,7 @@ public class GameManager : MonoBehaviour
             chkHealth = false;
             if (healthCount % 2 == 0)
             {
-                health[j].GetComponent<Image>().enabled = false;
+                health[j].enabled = false;
                 j--;
             }
 
