@@ -31,7 +31,7 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Index of the next heart image to hide, counting down from 2 to 0.
     /// </summary>
-    int j = 2;
+    int nextHeart = 2;
 
     void Start()
     {
@@ -48,7 +48,7 @@ public class GameManager : MonoBehaviour
             InvokeRepeating("ObjectsWaits", 4f, 4f);
         }
     }
-    int x = 1;
+    int nextObject = 1;
     
     void Update()
     {
@@ -97,8 +97,8 @@ public class GameManager : MonoBehaviour
             // Six health points share three hearts. Counts 4, 2 and 0 hide hearts 2, 1 and 0.
             if (healthCount % 2 == 0)
             {
-                health[j].enabled = false;
-                j--;
+                health[nextHeart].enabled = false;
+                nextHeart--;
             }
 
         }
@@ -147,8 +147,8 @@ public class GameManager : MonoBehaviour
             chkHealth = false;
             if (healthCount % 2 == 0)
             {
-                health[j].enabled = false;
-                j--;
+                health[nextHeart].enabled = false;
+                nextHeart--;
             }
 
         }
@@ -192,15 +192,15 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// x starts at 1, so allObjects[0] is never touched here. It stops after index 23.
+    /// nextObject starts at 1, so allObjects[0] is never touched here. It stops after index 23.
     /// </summary>
     void ObjectsWaits()
     {
-        if (x < 24)
+        if (nextObject < 24)
         {
 
-            allObjects[x].GetComponent<Rigidbody2D>().gravityScale = 0.1f;
-            x++;
+            allObjects[nextObject].GetComponent<Rigidbody2D>().gravityScale = 0.1f;
+            nextObject++;
         }
     }
 
