@@ -23,9 +23,9 @@ public class marfa : MonoBehaviour
 
         if (isMove)
         {
-            transform.Translate(Time.deltaTime * (20f), 0f, 0f);
+            transform.Translate(Time.deltaTime * 20f, 0f, 0f);
             // allObjects moves at 9 units per second, slower than this object's 20.
-            allObjects.transform.Translate(Time.deltaTime * (9f), 0f, 0f);
+            allObjects.transform.Translate(Time.deltaTime * 9f, 0f, 0f);
         }
 
         if (transform.position.x >= 650f)
